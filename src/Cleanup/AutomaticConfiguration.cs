@@ -13,6 +13,7 @@ namespace Reliable.BusinessDomains.AlarmHistory.Cleanup
         this.Enabled = config.Enabled;
         this.PurgeAgeMonths = config.PurgeAgeMonths;
         this.PurgeTime24h = config.PurgeTime24h;
+        this.SiteId = config.SiteId;
       }
     }
 
