@@ -3,6 +3,7 @@ namespace AlarmHistory.Example
   using System;
   using System.Threading;
   using AlarmHistory.Stubs;
+  using Reliable.BusinessDomains.AlarmHistory;
   using Reliable.BusinessDomains.AlarmHistory.Cleanup;
   using Reliable.BusinessDomains.AlarmHistory.Cleanup.Automatic;
   using Reliable.BusinessDomains.AlarmHistory.Cleanup.Manual;
@@ -34,7 +35,7 @@ namespace AlarmHistory.Example
       log.SetRequestInfo("127.0.0.1", 1);
       log.SetReason("Monthly housekeeping");
       CleanupStatusChecker checker = new CleanupStatusChecker(store);
-      Console.WriteLine($"Table size: {checker.GetTableSize().RecordCount} records, {checker.GetTableSize().DataSizeKB} KB");
+      PrintTableSize(checker);
 
       CleanupConfigurationManager manager = new CleanupConfigurationManager(new ServiceContainer(store, admin, log));
       Print(1, manager.GetSitesCleanupConfiguration(1));
@@ -54,7 +55,7 @@ namespace AlarmHistory.Example
       }
 
       Console.WriteLine($"Manual task {taskId}: {status}");
-      Console.WriteLine($"Table size: {checker.GetTableSize().RecordCount} records, {checker.GetTableSize().DataSizeKB} KB");
+      PrintTableSize(checker);
 
       UserAccess operatorUser = new UserAccess(false, new SystemInfo { Id = 20, SystemName = "Depot" });
       try
@@ -68,6 +69,12 @@ namespace AlarmHistory.Example
 
       Console.WriteLine("Audit log:");
       log.Lines.ForEach(line => Console.WriteLine("  " + line));
+    }
+
+    private static void PrintTableSize(CleanupStatusChecker checker)
+    {
+      IHistorySize size = checker.GetTableSize();
+      Console.WriteLine($"Table size: {size.RecordCount} records, {size.DataSizeKB} KB");
     }
 
     private static void Print(int siteId, ICleanupConfiguration config)
