@@ -116,7 +116,7 @@ namespace AlarmHistory.Stubs
         }
 
         CleanupSettings copy = Copy(saved);
-        copy.LastRun = this.lastRuns.TryGetValue(siteId, out DateTime lastRun) ? lastRun : (DateTime?)null;
+        copy.LastRun = this.lastRuns.TryGetValue(siteId, out DateTime lastRun) ? lastRun : null;
         return copy;
       }
     }
